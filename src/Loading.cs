@@ -1,0 +1,21 @@
+using UnityEngine;
+using System.Collections;
+
+public class Loading : MonoBehaviour {
+
+	public GoogleMobileAdsDemoScript admob;
+
+	void Awake(){
+		admob.RequestInterstitial ();
+	}
+
+	// Use this for initialization
+	IEnumerator Start () {
+		admob.ShowInterstitial ();
+		// Queues the next interstitial right after this one is shown.
+		admob.RequestInterstitial ();
+		yield return new WaitForSeconds (2);
+		Application.LoadLevel ("1");
+	}
+	
+}
