@@ -30,7 +30,7 @@ for (string line = ""; !Application.quit && line != null; line = Console.ReadLin
     }
     else if (words.Length > 0)
     {
-        var taps = PlayerLoop.objects.Select(o => o.GetComponent<MonoBehaviour>()).Where(b => b != null)
+        var taps = PlayerLoop.objects.SelectMany(o => o.GetComponents<MonoBehaviour>())
             .Select(b => (b, method: b.GetType().GetMethod(words[0])))
             .Where(t => t.method?.GetParameters().Length == words.Length - 1).ToList();
         foreach (var (behaviour, method) in taps)

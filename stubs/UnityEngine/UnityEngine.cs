@@ -14,7 +14,7 @@ namespace UnityEngine
     public class GameObject
     {
         public string name;
-        internal readonly List<Component> components = new List<Component>();
+        readonly List<Component> components = new List<Component>();
 
         public GameObject(string name)
         {
@@ -30,6 +30,8 @@ namespace UnityEngine
         public void SetActive(bool value) => activeSelf = value;
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -163,7 +165,6 @@ namespace UnityEngine
         public static readonly List<GameObject> objects = new List<GameObject>();
 
         internal static string pending;
-        static readonly HashSet<MonoBehaviour> awoken = new HashSet<MonoBehaviour>();
         static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
         // Each running coroutine and the game time it still waits.
         static readonly Dictionary<IEnumerator, double> coroutines = new Dictionary<IEnumerator, double>();
@@ -171,7 +172,6 @@ namespace UnityEngine
         public static void LoadScene(string name)
         {
             objects.Clear();
-            awoken.Clear();
             started.Clear();
             coroutines.Clear();
             pending = null;
@@ -185,12 +185,10 @@ namespace UnityEngine
         /// </summary>
         public static void RunFrame(float seconds)
         {
-            var behaviours = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
-            foreach (var behaviour in behaviours.Where(awoken.Add).ToList())
-            {
-                Call(behaviour, "Awake");
-            }
-            foreach (var behaviour in behaviours.Where(started.Add).ToList())
+            var behaviours = objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList();
+            var fresh = behaviours.Where(started.Add).ToList();
+            fresh.ForEach(behaviour => Call(behaviour, "Awake"));
+            foreach (var behaviour in fresh)
             {
                 if (Call(behaviour, "Start") is IEnumerator routine)
                 {
