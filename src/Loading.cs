@@ -11,10 +11,10 @@ public class Loading : MonoBehaviour {
 
 	// Use this for initialization
 	IEnumerator Start () {
+		yield return new WaitForSeconds (2);
 		admob.ShowInterstitial ();
 		// Queues the next interstitial right after this one is shown.
 		admob.RequestInterstitial ();
-		yield return new WaitForSeconds (2);
 		Application.LoadLevel ("1");
 	}
 	

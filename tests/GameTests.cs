@@ -134,15 +134,15 @@ public class GameTests
     {
         InterstitialClient.Shown = 0;
         PlayerLoop.LoadScene("Loading");
-        PlayerLoop.RunFrame(1);
-        Assert.Equal(1, InterstitialClient.Shown);
         var admob = Find<GoogleMobileAdsDemoScript>("AdMob");
+        PlayerLoop.RunFrame(1);
+        Assert.Equal((0, "Loading"), (InterstitialClient.Shown, Application.loadedLevelName));
+        PlayerLoop.RunFrame(1);
+        Assert.Equal((1, "1"), (InterstitialClient.Shown, Application.loadedLevelName));
+        PlayerLoop.RunFrame(1);
         admob.ShowInterstitial();
         admob.ShowInterstitial();
         Assert.Equal(2, InterstitialClient.Shown);
-        Assert.Equal("Loading", Application.loadedLevelName);
-        PlayerLoop.RunFrame(1);
-        Assert.Equal("1", Application.loadedLevelName);
     }
 
     [Fact]

@@ -1,7 +1,8 @@
 // Stand-in for the rest of the Google Mobile Ads plugin and the device's ad SDK behind it, not
-// Google's code: no ad network is reached, and a loaded interstitial arrives at once.
+// Google's code: no ad network is reached, and a requested interstitial arrives in the next frame.
 using System;
 using GoogleMobileAds.Api;
+using UnityEngine;
 
 namespace GoogleMobileAds.Api
 {
@@ -31,6 +32,7 @@ namespace GoogleMobileAds.Common
 
         private string adUnitId;
         private bool loaded;
+        private int requestFrame;
         private IInAppPurchaseListener listener;
         private string androidPublicKey;
 
@@ -43,11 +45,12 @@ namespace GoogleMobileAds.Common
         public void LoadAd(AdRequest request)
         {
             loaded = adUnitId != null;
+            requestFrame = Time.frameCount;
         }
 
         public bool IsLoaded()
         {
-            return loaded;
+            return loaded && Time.frameCount > requestFrame;
         }
 
         public void ShowInterstitial()

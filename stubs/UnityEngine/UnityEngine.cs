@@ -139,6 +139,14 @@ namespace UnityEngine
         public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f);
     }
 
+    public static class Time
+    {
+        /// <summary>
+        /// The frames that the player loop has begun.
+        /// </summary>
+        public static int frameCount { get; internal set; }
+    }
+
     public class WaitForSeconds
     {
         internal readonly float seconds;
@@ -185,6 +193,7 @@ namespace UnityEngine
         /// </summary>
         public static void RunFrame(float seconds)
         {
+            Time.frameCount++;
             var behaviours = objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList();
             var fresh = behaviours.Where(started.Add).ToList();
             fresh.ForEach(behaviour => Call(behaviour, "Awake"));
